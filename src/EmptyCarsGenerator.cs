@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EmptyCarsGenerator : MonoBehaviour {
+
+	public int limit;
+}

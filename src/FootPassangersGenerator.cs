@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FootPassangersGenerator : MonoBehaviour {
+
+	public int limit;
+}

@@ -1,0 +1,8 @@
+namespace NpcTypes {
+
+	public enum NpcType {
+		Pedestrian,
+		Police,
+		Bandit
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrafficCarsGenerator : MonoBehaviour {
+
+	public int limit;
+}
