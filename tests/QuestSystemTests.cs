@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class QuestSystemTests : SceneTest {
+
+	[Fact]
+	public void OffersSavedStoryQuestAfterInterval () {
+		var second = NewQuest (40);
+		second.name = "second";
+		second.gold = 7;
+		system.quests = new [] { NewQuest (), second };
+		PlayerPrefs.SetInt ("CurQuest", 1);
+		int offers = 0;
+		System.Action count = () => offers++;
+		GTAQuestSystem.OnQuestAvaibaile += count;
+		Run (25);
+		Assert.Null (system.CurrentQuest);
+		Run (1);
+		GTAQuestSystem.OnQuestAvaibaile -= count;
+		Assert.Equal (1, offers);
+		Assert.Same (second, system.CurrentQuest);
+		Assert.Equal ("second", GTAQuestSystem.curQuestName);
+		Assert.Equal (40, GTAQuestSystem.curQuestTime);
+		Assert.Equal (7, GTAQuestSystem.curGoldAd);
+	}
+
+	[Fact]
+	public void CompletedRewardsAdvancesAndStretchesEndingComicOverUserPanel () {
+		var prefab = NewQuest ();
+		prefab.gold = 100;
+		prefab.xp = 20;
+		var comic = Prefab ("Comic", typeof (RectTransform));
+		comic.AddComponent<Image> ();
+		var rect = (RectTransform)comic.transform;
+		rect.localScale = Vector3.zero;
+		rect.offsetMin = rect.offsetMax = new Vector2 { x = 5, y = 5 };
+		prefab.endingComix = rect;
+		bool? result = null;
+		System.Action<bool> done = r => result = r;
+		var quest = Accept (prefab);
+		GTAQuestSystem.OnQuestCompleted += done;
+		quest.Completed (true);
+		Run (1);
+		GTAQuestSystem.OnQuestCompleted -= done;
+		Assert.True (result);
+		Assert.True (system.CurrentQuest == null);
+		Assert.Equal (1, PlayerPrefs.GetInt ("CurQuest"));
+		Assert.Equal (1, Completed ());
+		Assert.Equal (100, PlayerPrefs.GetInt ("Gold"));
+		Assert.Equal (20, PlayerPrefs.GetInt ("XP"));
+		var shown = (RectTransform)panel.transform.GetComponentInChildren<Image> ().transform;
+		Assert.Same (panel.transform, shown.parent);
+		Assert.Equal (Vector3.one, shown.localScale);
+		Assert.Equal (Vector2.zero, shown.offsetMin);
+		Assert.Equal (Vector2.zero, shown.offsetMax);
+	}
+}
