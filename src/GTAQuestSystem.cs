@@ -78,7 +78,9 @@ public class GTAQuestSystem : MonoBehaviour
 
 	public static void DeclineQuest()
 	{
-		
+		inst.curQuest = null;
+		questIsReady = false;
+		questTimeStamp = Time.time;
 	}
 
 	private void AcceptIter()
