@@ -55,4 +55,81 @@ public class QuestSystemTests : SceneTest {
 		Assert.Equal (Vector2.zero, shown.offsetMin);
 		Assert.Equal (Vector2.zero, shown.offsetMax);
 	}
+
+	[Fact]
+	public void OffersRandomQuestPastStoryAndNothingForEmptySlotOrBadIndex () {
+		var random = NewQuest ();
+		system.quests = new BaseQuest [] { null };
+		Run (26);
+		Assert.Null (system.CurrentQuest);
+		PlayerPrefs.SetInt ("CurQuest", -1);
+		Run (26);
+		Assert.Null (system.CurrentQuest);
+		system.randomQuests = new [] { random };
+		PlayerPrefs.SetInt ("CurQuest", 1);
+		Run (26);
+		Assert.Same (random, system.CurrentQuest);
+	}
+
+	[Fact]
+	public void AcceptSpawnsCopyAtOriginThatStaticsFollow () {
+		var prefab = NewQuest (30);
+		prefab.transform.position = new Vector3 (5, 0, 0);
+		system.quests = new [] { prefab };
+		Run (26);
+		bool started = false;
+		System.Action start = () => started = true;
+		GTAQuestSystem.OnQuestStarted += start;
+		GTAQuestSystem.AcceptQuest ();
+		GTAQuestSystem.OnQuestStarted -= start;
+		var copy = system.CurrentQuest;
+		Assert.True (started);
+		Assert.NotSame (prefab, copy);
+		Assert.True (copy.gameObject.activeSelf);
+		Assert.Equal (Vector3.zero, copy.transform.position);
+		Run (2);
+		Assert.Equal (29.5f, GTAQuestSystem.curQuestTime);
+	}
+
+	[Fact]
+	public void DeclineWithdrawsOfferUntilNextInterval () {
+		system.quests = new [] { NewQuest () };
+		Run (26);
+		GTAQuestSystem.DeclineQuest ();
+		Assert.Null (system.CurrentQuest);
+		Run (24);
+		Assert.Null (system.CurrentQuest);
+		Run (1);
+		Assert.NotNull (system.CurrentQuest);
+	}
+
+	[Fact]
+	public void FailureGivesNothingAndOffersSameQuestAgain () {
+		var prefab = NewQuest (1);
+		prefab.gold = 100;
+		system.quests = new [] { prefab, NewQuest () };
+		bool? result = null;
+		System.Action<bool> done = r => result = r;
+		Run (26);
+		GTAQuestSystem.AcceptQuest ();
+		GTAQuestSystem.OnQuestCompleted += done;
+		Run (3);
+		GTAQuestSystem.OnQuestCompleted -= done;
+		Assert.False (result);
+		Assert.True (system.CurrentQuest == null);
+		Run (25);
+		Assert.Same (prefab, system.CurrentQuest);
+		GTAQuestSystem.AcceptQuest ();
+		system.CurrentQuest.Completed (false);
+		Run (26);
+		Assert.Same (prefab, system.CurrentQuest);
+		Assert.Equal (0, PlayerPrefs.GetInt ("CurQuest") + Completed () + PlayerPrefs.GetInt ("Gold"));
+	}
+
+	[Fact]
+	public void QuestWithoutTimeLimitNeverRunsOut () {
+		var quest = Accept (NewQuest (0));
+		Run (400);
+		Assert.True (quest);
+	}
 }
