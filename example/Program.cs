@@ -1,5 +1,5 @@
-// The start: the host's part. It builds a small scene in code, setting fields as the Inspector would,
-// runs frames and prints what the quest code does.
+// The start: builds a small scene in code, setting fields as the Inspector would, runs frames and
+// prints what the quest code does.
 using System;
 using UnityEngine;
 
@@ -22,14 +22,11 @@ class Program {
 		var area = new GameObject ("Area");
 		area.transform.SetParent (prefab.transform);
 		area.AddComponent<HoldThePos> ().time = 5;
-		var label = new GameObject ("Label");
-		label.transform.SetParent (prefab.transform);
-		label.AddComponent<TextMesh> ();
 
 		var system = new GameObject ("GTAQuestSystem", typeof (GTAQuestSystem)).GetComponent<GTAQuestSystem> ();
 		system.quests = new [] { quest };
-		GTAQuestSystem.OnQuestAvaibaile += () => Console.WriteLine ("{0}s: offered \"{1}\": {2} ({3} gold, {4} xp, {5}s)", Time.time,
-			GTAQuestSystem.curQuestName, GTAQuestSystem.curQuestDescr, GTAQuestSystem.curGoldAd, GTAQuestSystem.curXPAd, GTAQuestSystem.curQuestTime);
+		GTAQuestSystem.OnQuestAvaibaile += () => Console.WriteLine ("{0}s: offered \"{1}\": {2} ({3} gold, {4} xp)", Time.time,
+			GTAQuestSystem.curQuestName, GTAQuestSystem.curQuestDescr, GTAQuestSystem.curGoldAd, GTAQuestSystem.curXPAd);
 		GTAQuestSystem.OnQuestStarted += () => Console.WriteLine ("{0}s: accepted", Time.time);
 		GTAQuestSystem.OnQuestCompleted += result => Console.WriteLine ("{0}s: completed, success: {1}", Time.time, result);
 
@@ -40,12 +37,8 @@ class Program {
 
 		system.CurrentQuest.GetComponentInChildren<HoldThePos> ().gameObject.SendMessage ("OnTriggerEnter", player.GetComponent<Collider> ());
 		Console.WriteLine ("{0}s: the player enters the area", Time.time);
-		var text = system.CurrentQuest.GetComponentInChildren<TextMesh> ();
-		for (int i = 0; i < 100 && system.CurrentQuest; i++) {
+		for (int i = 0; i < 100 && system.CurrentQuest; i++)
 			Engine.Frame (0.5f);
-			if (i % 2 == 0 && system.CurrentQuest)
-				Console.WriteLine ("{0}s: area shows \"{1}\"", Time.time, text.text);
-		}
 
 		Console.WriteLine ("saved: gold {0}, xp {1}, quests {2}, CurQuest {3}", PlayerPrefs.GetInt ("Gold"), PlayerPrefs.GetInt ("XP"),
 			PlayerPrefs.GetInt ("quests"), PlayerPrefs.GetInt ("CurQuest"));

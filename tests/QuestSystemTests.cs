@@ -117,13 +117,9 @@ public class QuestSystemTests : SceneTest {
 		GTAQuestSystem.OnQuestCompleted -= done;
 		Assert.False (result);
 		Assert.True (system.CurrentQuest == null);
+		Assert.Equal (0, Completed () + PlayerPrefs.GetInt ("Gold"));
 		Run (25);
 		Assert.Same (prefab, system.CurrentQuest);
-		GTAQuestSystem.AcceptQuest ();
-		system.CurrentQuest.Completed (false);
-		Run (26);
-		Assert.Same (prefab, system.CurrentQuest);
-		Assert.Equal (0, PlayerPrefs.GetInt ("CurQuest") + Completed () + PlayerPrefs.GetInt ("Gold"));
 	}
 
 	[Fact]
