@@ -17,9 +17,10 @@ public class IndicateObjOnMap : MonoBehaviour {
 
 	void OnDisable()
 	{
-		// Frees the mark for other objects.
+		// Frees the mark for other objects and forgets it.
 		if (mark)
 			mark.target = null;
+		mark = null;
 	}
 
 	void OnDestroy()
