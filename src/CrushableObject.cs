@@ -63,7 +63,7 @@ public class CrushableObject : DestroyableObject
 				Destroy ((Instantiate (sparks, contact.point, sparks.rotation) as Transform).gameObject, 0.5f);
 			if (CurrentHealth <= 0) {
 				 FindObjectOfType<BaseQuest> ().Completed (true);
-				Destroy (dialogWin.gameObject);
+				if (dialogWin != null) Destroy (dialogWin.gameObject);
 			}
 			break;
 		}

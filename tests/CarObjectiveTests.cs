@@ -66,6 +66,11 @@ public class CarObjectiveTests : SceneTest {
 		Run (1);
 		Assert.True (slider == null);
 		Assert.Equal (1, Completed ());
+		prefab.GetComponent<Quest.Racing.StartRacing> ().enabled = false;
+		target = Accept (prefab).GetComponentInChildren<CrushableObject> ();
+		target.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 100);
+		Hit (target, wall);
+		Assert.Equal (2, Completed ());
 	}
 
 	void Hit (Component target, GameObject other) {
