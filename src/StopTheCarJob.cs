@@ -9,7 +9,7 @@ public class StopTheCarJob : MonoBehaviour {
 	void Start () {
 		CarWayPoint[] allPoint = FindObjectsOfType<CarWayPoint> ();
 		// Needs at least one CarWayPoint in the scene.
-		CarWayPoint pointForJob = allPoint[Random.Range(0,allPoint.Length-1)];
+		CarWayPoint pointForJob = allPoint[Random.Range(0,allPoint.Length)];
 
 
 		curJob = (Transform)Instantiate (car, pointForJob.transform.position, new Quaternion ());

@@ -109,6 +109,8 @@ public class CarObjectiveTests : SceneTest {
 		point.transform.position = new Vector3 (100, 0, 0);
 		next.transform.position = new Vector3 (100, 0, 50);
 		point.list_otm.Add (next);
+		next.list_otm.Add (point);
+		next.gameObject.SetActive (false);
 		var mark = new GameObject ("Mark", typeof (MiniMapMark)).GetComponent<MiniMapMark> ();
 		var car = Prefab ("Car");
 		car.AddComponent<Rigidbody> ();
@@ -135,5 +137,10 @@ public class CarObjectiveTests : SceneTest {
 		Assert.True (ai);
 		Run (1);
 		Assert.True (ai == null);
+		next.gameObject.SetActive (true);
+		for (int i = 0; i < 30; i++)
+			new GameObject ("Job").AddComponent<StopTheCarJob> ().car = car.transform;
+		Run (1);
+		Assert.Contains (Object.FindObjectsOfType<RCC_AICarController> (), c => c.target == next.transform);
 	}
 }
