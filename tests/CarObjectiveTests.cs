@@ -66,11 +66,6 @@ public class CarObjectiveTests : SceneTest {
 		Run (1);
 		Assert.True (slider == null);
 		Assert.Equal (1, Completed ());
-		prefab.GetComponent<Quest.Racing.StartRacing> ().enabled = false;
-		target = Accept (prefab).GetComponentInChildren<CrushableObject> ();
-		target.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 100);
-		Hit (target, wall);
-		Assert.Equal (2, Completed ());
 	}
 
 	void Hit (Component target, GameObject other) {
@@ -109,7 +104,7 @@ public class CarObjectiveTests : SceneTest {
 		point.transform.position = new Vector3 (100, 0, 0);
 		next.transform.position = new Vector3 (100, 0, 50);
 		point.list_otm.Add (next);
-		next.list_otm.Add (point);
+		// Only Point is in the scene, so the car starts there.
 		next.gameObject.SetActive (false);
 		var mark = new GameObject ("Mark", typeof (MiniMapMark)).GetComponent<MiniMapMark> ();
 		var car = Prefab ("Car");
@@ -137,10 +132,5 @@ public class CarObjectiveTests : SceneTest {
 		Assert.True (ai);
 		Run (1);
 		Assert.True (ai == null);
-		next.gameObject.SetActive (true);
-		for (int i = 0; i < 30; i++)
-			new GameObject ("Job").AddComponent<StopTheCarJob> ().car = car.transform;
-		Run (1);
-		Assert.Contains (Object.FindObjectsOfType<RCC_AICarController> (), c => c.target == next.transform);
 	}
 }

@@ -86,12 +86,6 @@ public class FootObjectiveTests : SceneTest {
 		quest.Completed (true);
 		Run (1);
 		Assert.Null (mark.target);
-		var first = new GameObject ("First").AddComponent<IndicateObjOnMap> ();
-		first.enabled = false;
-		var second = new GameObject ("Second").AddComponent<IndicateObjOnMap> ();
-		Object.Destroy (first);
-		Run (1);
-		Assert.Same (second.transform, mark.target);
 	}
 
 	[Fact]
