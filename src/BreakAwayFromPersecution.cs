@@ -27,7 +27,7 @@ public class BreakAwayFromPersecution : MonoBehaviour {
 		gameObject.SetActive (true);
 		target = Camera.main.transform;
 		StartCoroutine (GetComponent<RCC_CarControllerV3> ().StartEngine ());
-		dialogWin = (Transform)Instantiate (dialogWindow);
+		dialogWin = Instantiate (dialogWindow);
 		slider = dialogWin.GetComponentInChildren<Slider> ();
 		slider.maxValue = distanceToEscape;
 		// Spawns at the camera position minus offset, so offset decides where the chaser appears.

@@ -60,7 +60,7 @@ public class CrushableObject : DestroyableObject
 			TakeDamage (damagePower );
 			// Sparks appear only for hits above 5 damage and are removed after half a second.
 			if (damagePower > 5 && sparks)
-				Destroy ((Instantiate (sparks, contact.point, sparks.rotation) as Transform).gameObject, 0.5f);
+				Destroy (Instantiate (sparks, contact.point, sparks.rotation).gameObject, 0.5f);
 			if (CurrentHealth <= 0) {
 				 FindObjectOfType<BaseQuest> ().Completed (true);
 				if (dialogWin != null) Destroy (dialogWin.gameObject);
@@ -71,7 +71,7 @@ public class CrushableObject : DestroyableObject
 
 	public void StartRace()
 	{
-		dialogWin = (Transform)Instantiate (sliderWindow);
+		dialogWin = Instantiate (sliderWindow);
 		brakeSlider = dialogWin.GetComponentInChildren<Slider> ();
 		// The slider range is full health, so the bar shows remaining health.
 		brakeSlider.maxValue = MaxHealth;

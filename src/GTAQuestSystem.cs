@@ -87,7 +87,7 @@ public class GTAQuestSystem : MonoBehaviour
 	{
 		// Until accepted, curQuest is the prefab. Here it is replaced by the spawned copy at the
 		// origin.
-		curQuest=((Transform)Instantiate (curQuest.transform, Vector3.zero, new Quaternion ())).GetComponent<BaseQuest> ();
+		curQuest=Instantiate (curQuest.transform, Vector3.zero, new Quaternion ()).GetComponent<BaseQuest> ();
 
 		if (OnQuestStarted != null)
 			OnQuestStarted ();

@@ -12,7 +12,7 @@ public class StopTheCarJob : MonoBehaviour {
 		CarWayPoint pointForJob = allPoint[Random.Range(0,allPoint.Length)];
 
 
-		curJob = (Transform)Instantiate (car, pointForJob.transform.position, new Quaternion ());
+		curJob = Instantiate (car, pointForJob.transform.position, new Quaternion ());
 		// Faces the first linked waypoint, so the initial push heads along the route.
 		curJob.LookAt (pointForJob.list_otm [0].transform.position);
 		RCC_AICarController ai = curJob.gameObject.AddComponent<RCC_AICarController> ();
