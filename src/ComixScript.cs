@@ -41,14 +41,12 @@ public class ComixScript : MonoBehaviour {
 
 	void SaveComix()
 	{
-		int _itemForSave = 0;
-		_itemForSave = comixShown ? 1 : 0;
-		PlayerPrefs.SetInt ("ComisShown", _itemForSave);
+		PlayerPrefs.SetInt ("ComisShown", comixShown ? 1 : 0);
 	}
 
 	void LoadComix()
 	{
-		comixShown = PlayerPrefs.GetInt ("ComisShown", 0) == 1 ? true : false;
+		comixShown = PlayerPrefs.GetInt ("ComisShown", 0) == 1;
 	}
 
 	void NextComix()
