@@ -32,12 +32,12 @@ public class BaseQuest : MonoBehaviour {
 		}
 	}
 
-	public void Completed(bool vol)
+	public void Completed(bool result)
 	{
-		GTAQuestSystem.inst.QuestCompletedInter (vol);
+		GTAQuestSystem.inst.QuestCompletedInter (result);
 		// Destroy takes effect at frame end, so the rewards and comic below still run.
 		Destroy (gameObject);
-		if (vol) {
+		if (result) {
 			AchievementsManager.AddGold (gold);
 			if(xp>0)AchievementsManager.AddXP (xp);
 
